@@ -41,9 +41,8 @@ public class Player : MonoBehaviour
 		{
 			v.y += USER_FORCE;
 		}
-		// Squared length is compared with the unsquared force: at 1.0 one key gives 1 and skips
-		// braking, at 0.5 it gives 0.25 and still brakes. Opposing keys cancel to zero.
-		if(v.sqrMagnitude < USER_FORCE)
+		// Brake with less than one key's push: no key held, or opposing keys that cancel to zero.
+		if(v.sqrMagnitude < USER_FORCE * USER_FORCE)
 		{
 			// Squared speed, so braking stops below about 0.032.
 			if(rigidbody2D.velocity.sqrMagnitude > 0.001f)

@@ -48,6 +48,7 @@ public class JobTests {
 	[Theory]
 	[InlineData(1, 0.65625f)]
 	[InlineData(1, 0.65625f, KeyCode.LeftArrow, KeyCode.RightArrow)]
+	[InlineData(0.5f, 1.03125f, KeyCode.RightArrow)]
 	public void PlayerBrakesOnlyWithoutAKeysPush(float force, float speed, params KeyCode[] keys) {
 		Rigidbody2D body = Body(force);
 		Frame(body.gameObject, keys);
