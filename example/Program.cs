@@ -27,7 +27,7 @@ for (int frame = 1; !Application.quitRequested && (line = Console.ReadLine()) !=
 	}
 	Input.SetKeys(keys.ToArray());
 	if (mouse.Count == 2) Input.mousePosition = new(mouse[0], mouse[1], 0);
-	foreach (GameObject o in objects) o.SendMessage("Update");
+	foreach (GameObject o in objects) { o.SendMessage("FixedUpdate"); o.SendMessage("Update"); }
 	Physics2D.Simulate(Time.smoothDeltaTime);
 	Console.WriteLine($"{frame} player {body.transform.position} {body.velocity} walker {walker.transform.position} up {walker.transform.up} isMoving {animator.GetBool("isMoving")}");
 }

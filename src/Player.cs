@@ -10,8 +10,8 @@ public class Player : MonoBehaviour
 	{
 	}
 	
-	// Update is called once per frame
-	void Update () 
+	// FixedUpdate is called once per physics step
+	void FixedUpdate () 
 	{
 		ApplyUserControl();
 		ApplyAirResistance();

@@ -66,11 +66,7 @@ public class CircleCollider2D : Component { }
 public class Transform : Component {
 	public Vector3 position;
 	public Vector3 localScale = new(1, 1, 1);
-	private Vector3 m_up = new(0, 1, 0);
-	public Vector3 up {
-		get => m_up;
-		set { m_up = value; m_up.Normalize(); }
-	}
+	public Vector3 up = new(0, 1, 0);
 }
 
 public class Renderer : Component { public Bounds bounds => new() { center = transform.position }; }

@@ -3,10 +3,12 @@ using Xunit;
 
 public class JobTests {
 	static void Frame(GameObject o, params KeyCode[] keys) {
-		Time.smoothDeltaTime = 0.125f;
+		Time.smoothDeltaTime = 0.0625f;
 		Input.SetKeys(keys);
 		o.SendMessage("Update");
-		Physics2D.Simulate(Time.smoothDeltaTime);
+		o.SendMessage("Update");
+		o.SendMessage("FixedUpdate");
+		Physics2D.Simulate(0.125f);
 	}
 
 	static Rigidbody2D Body(float force) {
